@@ -74,18 +74,6 @@ namespace BIS_C_WinCE_App
                 }
                 // Start address plus byte count must fit in MaxDL. For example, with MaxDL 16 and
                 // address 14, at most 2 bytes are accepted.
-                if (strArray.Length + Convert.ToUInt16(this.tbNewAddress.Text) <= this.MaxDL)
-                {
-                    this.m_BindingSet[this.m_ArraylistIndex].Address = Convert.ToUInt16(this.tbNewAddress.Text);
-                    this.m_BindingSet[this.m_ArraylistIndex].Format = this.DataFormat;
-                    this.m_BindingSet[this.m_ArraylistIndex].Data = this.tbNewData.Text;
-                    this.m_BindingSet[this.m_ArraylistIndex].Length = (uint) strArray.Length;
-                }
-                else
-                {
-                    MessageBox.Show("Address and Data may exceed memory!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
-                    return;
-                }
                 if (strArray.Length + Convert.ToUInt16(this.tbNewAddress.Text) > this.MaxDL)
                 {
                     MessageBox.Show("Address and Data may exceed memory!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -98,7 +86,7 @@ namespace BIS_C_WinCE_App
                     startIndex += strArray[i].Length;
                     if ((strArray[i].Length > 0) && (strArray[i].Length != 2))
                     {
-                        this.tbNewData.Select(startIndex + i + 1, strArray[i].Length);
+                        this.tbNewData.Select(startIndex - strArray[i].Length + i, strArray[i].Length);
                         MessageBox.Show("Use 2-digit HEX format!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                         return;
                     }
@@ -120,12 +108,12 @@ namespace BIS_C_WinCE_App
                     }
                     catch (FormatException)
                     {
-                        this.tbNewData.Select(startIndex + i + 1, strArray[i].Length);
+                        this.tbNewData.Select(startIndex - strArray[i].Length + i, strArray[i].Length);
                         MessageBox.Show("Invalid Hexadecimal format!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                         return;
                     }
                 }
-                // The entry is written again after every token has passed the format checks, so
+                // The entry is written only after every token has passed the format checks, so
                 // the stored values match the validated text.
                 this.m_BindingSet[this.m_ArraylistIndex].Address = Convert.ToUInt16(this.tbNewAddress.Text);
                 this.m_BindingSet[this.m_ArraylistIndex].Format = this.DataFormat;
