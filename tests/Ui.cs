@@ -35,6 +35,21 @@ namespace BIS_C_WinCE_App.Tests
         }
 
         /// <summary>
+        /// Clicks a button whose worker thread disables the panel, and pumps until the thread has
+        /// enabled the panel again.
+        /// </summary>
+        public static void ClickAndWait(object form, string button, string panel)
+        {
+            Panel pnl = Get<Panel>(form, panel);
+            bool done = false;
+            EventHandler enabledChanged = delegate { done = pnl.Enabled; };
+            pnl.EnabledChanged += enabledChanged;
+            Get<Button>(form, button).PerformClick();
+            Assert.True(WaitFor(() => done));
+            pnl.EnabledChanged -= enabledChanged;
+        }
+
+        /// <summary>
         /// Runs the action while a timer answers each modal window it opens: message boxes are
         /// closed and their texts returned, any other dialog goes to the given handler.
         /// </summary>
