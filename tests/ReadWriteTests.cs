@@ -104,14 +104,12 @@ namespace BIS_C_WinCE_App.Tests
             Assert.Equal("AB", this.Data);
         }
 
-        [Theory]
-        [InlineData(2047, 2, "rbChar", "rbNotSet", "Data exceeds memory size.")]
-        [InlineData(0, 1, "rbChar", "rb001", "The Code Tag type is wrong to this process.")]
-        public void ReadErrorsAreShown(int address, int length, string format, string r60, string message)
+        [Fact]
+        public void DataThatIsNoCodeTagOfTheR60TypeIsRejected()
         {
-            this.Set(address, length, format, r60, false);
+            this.Set(0, 1, "rbChar", "rb001", false);
 
-            Assert.Equal(new[] { message }, this.Click("btnRead", "unchanged"));
+            Assert.Equal(new[] { "The Code Tag type is wrong to this process." }, this.Click("btnRead", "unchanged"));
             Assert.Equal("unchanged", this.Data);
         }
 

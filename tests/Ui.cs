@@ -51,7 +51,8 @@ namespace BIS_C_WinCE_App.Tests
 
         /// <summary>
         /// Runs the action while a timer answers each modal window it opens: message boxes are
-        /// closed and their texts returned, any other dialog goes to the given handler.
+        /// closed and their texts returned, any other dialog goes to the given handler, or without
+        /// one is cancelled and its title returned.
         /// </summary>
         public static List<string> Run(Action action, Action<Form> dialog = null)
         {
@@ -73,8 +74,13 @@ namespace BIS_C_WinCE_App.Tests
                         texts.Add((string)boxText.GetValue(form));
                         form.DialogResult = DialogResult.OK;
                     }
-                    else
+                    else if (dialog != null)
                         dialog(form);
+                    else
+                    {
+                        texts.Add(form.Text);
+                        form.DialogResult = DialogResult.Cancel;
+                    }
                 }
             };
             timer.Start();
