@@ -25,6 +25,7 @@ namespace BIS_C_WinCE_App.Tests
         [InlineData(R60Type.Not_set, "CH", "AB", "AB")]
         [InlineData(R60Type._001, "CH", "A", "A\u00BE\u00BE")]
         [InlineData(R60Type._001, "CH", "\u01F4", Triple0)]
+        [InlineData(R60Type._001, "CH", "\u01F5\u01F6", "\n\u00F5\u00F5\r\u00F2\u00F2")]
         [InlineData(R60Type._002, "HE", "41", "A\u00BE\u00BE" + Triple0 + Triple0 + Triple0 + Triple0 + Triple0 + Triple0 + Triple0)]
         [InlineData(R60Type._003, "BY", "65", "A\u00BE\u00BE" + Triple0)]
         [InlineData(R60Type._003, "BI", "01000001 01000010", "A\u00BE\u00BEB\u00BD\u00BD")]
@@ -38,6 +39,7 @@ namespace BIS_C_WinCE_App.Tests
         {
             Assert.Throws<System.FormatException>(() => Common.ConvertDataToChar(R60Type.Not_set, "HE", "4G"));
             Assert.Throws<System.OverflowException>(() => Common.ConvertDataToChar(R60Type.Not_set, "BY", "256"));
+            Assert.Throws<System.ArgumentOutOfRangeException>(() => Common.ConvertDataToChar(R60Type._001, "HE", "41 "));
         }
 
         [Theory]
@@ -69,7 +71,7 @@ namespace BIS_C_WinCE_App.Tests
         public void ProcessBISFileReadsEveryLine()
         {
             string path = Path.GetTempFileName();
-            File.WriteAllLines(path, new[] { "00100000414243", "0020000044" });
+            File.WriteAllLines(path, new[] { "001000004142437F", "002000004400" });
             DataGridItemCollection items = null;
 
             Assert.True(Common.ProcessBISFile(path, ref items));
@@ -87,7 +89,7 @@ namespace BIS_C_WinCE_App.Tests
         public void ProcessBISFileRejectsAMalformedLine()
         {
             string path = Path.GetTempFileName();
-            File.WriteAllLines(path, new[] { "00100000414243", "0010" });
+            File.WriteAllLines(path, new[] { "001000004142437F", "0010" });
             DataGridItemCollection items = null;
 
             Assert.False(Common.ProcessBISFile(path, ref items));

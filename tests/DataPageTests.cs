@@ -59,7 +59,7 @@ namespace BIS_C_WinCE_App.Tests
         [Fact]
         public void LoadShowsTheRowsOfTheFile()
         {
-            Assert.Empty(this.Load("00000000414243", "00100000444546"));
+            Assert.Empty(this.Load("000000004142437F", "001000004445467F"));
 
             Assert.Equal(2, this.Rows);
             Assert.Equal("10", this.grid[1, 0].ToString());
@@ -71,10 +71,10 @@ namespace BIS_C_WinCE_App.Tests
         [Fact]
         public void AMalformedFileShowsAnErrorAndAnEmptyGridThatEditLeavesAlone()
         {
-            this.Load("00000000414243", "00100000444546");
+            this.Load("000000004142437F", "001000004445467F");
             this.grid.CurrentRowIndex = 1;
 
-            Assert.Equal(new[] { "Wrong format in the file " + this.bis + "!" }, this.Load("00000000414243", "0010"));
+            Assert.Equal(new[] { "Wrong format in the file " + this.bis + "!" }, this.Load("000000004142437F", "0010"));
             Assert.Equal(0, this.Rows);
             Assert.Empty(this.Click("btnEdit"));
         }
@@ -82,7 +82,7 @@ namespace BIS_C_WinCE_App.Tests
         [Fact]
         public void AnEditedRowShowsItsNewData()
         {
-            this.Load("00000000414243", "00100000444546");
+            this.Load("000000004142437F", "001000004445467F");
             this.grid.CurrentRowIndex = 1;
 
             Assert.Empty(this.Click("btnEdit", dialog =>
@@ -97,7 +97,7 @@ namespace BIS_C_WinCE_App.Tests
         [Fact]
         public void WritePutsEveryRowAtItsAddress()
         {
-            this.Load("00000000414243", "00100000444546");
+            this.Load("000000004142437F", "001000004445467F");
 
             Assert.Empty(this.Click("btnWriteData"));
             byte[] memory = File.ReadAllBytes(this.tag);
@@ -108,7 +108,7 @@ namespace BIS_C_WinCE_App.Tests
         [Fact]
         public void WriteStopsAtTheFirstError()
         {
-            this.Load("00000000414243", "20470000444546", "00100000474849");
+            this.Load("000000004142437F", "204700004445467F", "001000004748497F");
 
             Assert.Equal(new[] { "Data exceeds memory size." }, this.Click("btnWriteData"));
             byte[] memory = File.ReadAllBytes(this.tag);

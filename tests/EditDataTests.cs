@@ -38,6 +38,7 @@ namespace BIS_C_WinCE_App.Tests
         [InlineData("0", "41 4 42", "Use 2-digit HEX format!", "4")]
         [InlineData("0", "41  42", "Too much space used!", "")]
         [InlineData("2047", "41 42", "Address and Data may exceed memory!", "")]
+        [InlineData("x1", "41 42", "Invalid address!", "")]
         public void BadDataKeepsTheDialogOpenAndTheRowUnchanged(string address, string data, string message, string selected)
         {
             DataGridItemCollection items = new DataGridItemCollection();

@@ -9,7 +9,7 @@ namespace BIS_C_WinCE_App.Tests
     public class ProgramTests
     {
         [Fact]
-        public void SecondStartReturnsAtOnceWhileTheWindowIsShown()
+        public void SecondStartActivatesTheShownWindow()
         {
             using (AppWindow window = new AppWindow())
             {
@@ -22,7 +22,7 @@ namespace BIS_C_WinCE_App.Tests
                 secondStart.Start();
 
                 Assert.True(secondStart.Join(10000));
-                Application.DoEvents();
+                Assert.True(Ui.WaitFor(() => Form.ActiveForm == window));
                 Assert.Single(Application.OpenForms.Cast<Form>(), form => form.Text == "Elnovex RFID Reader DEMO");
             }
         }

@@ -472,8 +472,9 @@ namespace BIS_C_WinCE_App
                         }
                         else
                         {
-                            // The cast keeps only the low 8 bits of the character.
-                            byte bData = (byte)InputData[i];
+                            // Characters 501 and 502 stand for LF and CR, as in ConvertDataToHex;
+                            // of any other character the cast keeps the low 8 bits.
+                            byte bData = (InputData[i] == Convert.ToChar(501)) ? (byte)10 : (InputData[i] == Convert.ToChar(502)) ? (byte)13 : (byte)InputData[i];
                             sOutputData += (char)bData;
                             if (R60 == R60Type._001 || R60 == R60Type._002 || R60 == R60Type._003)
                             {
@@ -510,8 +511,8 @@ namespace BIS_C_WinCE_App
                     {
                         try
                         {
-                            // Only ArgumentOutOfRangeException is caught; FormatException or
-                            // OverflowException from a bad token propagate to the caller.
+                            // A bad token throws FormatException or OverflowException, and an
+                            // empty one ArgumentOutOfRangeException, to the caller.
                             byte bData = Convert.ToByte(SeparatedData[i], 16);
                             sOutputData += Convert.ToChar(bData);
                             if (R60 == R60Type._001 || R60 == R60Type._002 || R60 == R60Type._003)
@@ -522,15 +523,14 @@ namespace BIS_C_WinCE_App
                         }
                         catch (ArgumentOutOfRangeException)
                         {
-                            // Clears everything built so far, but the loop continues with the
-                            // following tokens.
-                            sOutputData = "";
+                            // An empty token (a doubled or trailing space) is not written; the
+                            // caller shows it as an error.
+                            throw;
                         }
                     }
 
 
-                    // Padding counts tokens, not valid bytes, so tokens that failed still count
-                    // toward the 8.
+                    // Padding counts tokens; each one reaching here is one byte.
                     if (R60 == R60Type._002 && SeparatedData.Length < 8)
                         for (int i = SeparatedData.Length; i < 8; i++)
                         {
@@ -568,7 +568,7 @@ namespace BIS_C_WinCE_App
                         }
                         catch (ArgumentOutOfRangeException)
                         {
-                            sOutputData = "";
+                            throw;
                         }
 
                     }
@@ -740,10 +740,10 @@ namespace BIS_C_WinCE_App
                     int j = 0;
                     // Each line holds a 4-digit decimal address, 4 more header characters, hex
                     // pairs, then 2 trailing characters that are skipped.
-                    for (; j < sTempData.Substring(8, sTempData.Length - 10).Length; j = j + 2)
+                    for (; j < sTempData.Substring(8, sTempData.Length - 12).Length; j = j + 2)
                         sPosition = sPosition + sTempData.Substring(8 + j, 2) + " ";
-                    // After the loop j equals the data length, so this appends the pair at
-                    // position 8 + j, which Length - 10 excluded.
+                    // After the loop 8 + j is the last data pair, appended without a space; the 2
+                    // check characters after it are not read.
                     sPosition = sPosition + sTempData.Substring(8 + j, 2);
                     // Any malformed line empties the whole collection and returns false, so
                     // partial files are never loaded.

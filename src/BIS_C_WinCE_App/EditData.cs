@@ -56,6 +56,13 @@ namespace BIS_C_WinCE_App
         {
             string[] strArray;
             int startIndex = 0;
+            ushort address;
+            // The address box takes any characters, so one that is no number is refused here.
+            if (!ushort.TryParse(this.tbNewAddress.Text, out address))
+            {
+                MessageBox.Show("Invalid address!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                return;
+            }
             // In hex mode each space-separated token is one byte, so the byte count is the token
             // count, not the text length. For example, "41 42 43" is 3 bytes.
             if (this.DataFormat == "HE")

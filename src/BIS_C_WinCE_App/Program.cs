@@ -22,12 +22,12 @@ namespace BIS_C_WinCE_App
             if ((hWindow = Common.FindWindowByCaption(IntPtr.Zero, "Elnovex RFID Reader DEMO")) != IntPtr.Zero)
             {
                 //send message to activate window
-                int msg = 5;
-                int WPARAM = 2;
+                int msg = (int)Elnovex.RFID.Enumerations.WindowMessages.WM_ACTIVATE;
+                int WPARAM = 1;
                 int LPARAM = 0;
 
-                // Message 5 with WPARAM 2 is sent to the running window; no new window is created
-                // on this path.
+                // WM_ACTIVATE with WPARAM 1 (WA_ACTIVE) is sent to the running window; no new
+                // window is created on this path.
                 Common.SendMessage(hWindow, (uint)msg, new IntPtr(WPARAM), (IntPtr)LPARAM);
             }
             else

@@ -43,14 +43,15 @@ void *FindWindow(void *class_name, const char *caption)
     return (void *)found;
 }
 
-/* WM_SIZE (5) with SIZE_MAXIMIZED (2) maps and raises the window; other messages are ignored. */
+/* WM_ACTIVATE (6) with WA_ACTIVE (1) maps, raises and focuses the window; other messages are ignored. */
 void *SendMessage(void *hWnd, unsigned int msg, void *wParam, void *lParam)
 {
     Display *display;
 
     (void)lParam;
-    if (msg == 5 && (long)wParam == 2 && (display = XOpenDisplay(NULL))) {
+    if (msg == 6 && (long)wParam == 1 && (display = XOpenDisplay(NULL))) {
         XMapRaised(display, (Window)hWnd);
+        XSetInputFocus(display, (Window)hWnd, RevertToParent, CurrentTime);
         XCloseDisplay(display);
     }
     return 0;

@@ -32,7 +32,7 @@ namespace Elnovex.RFID.Enumerations
         /// 
         /// http://msdn.microsoft.com/library/default.asp?url=/library/en-us/winui/winui/windowsuserinterface/windowing/windows/windowreference/windowmessages/wm_activate.asp
         /// </remarks>
-        WM_ACTIVATE = 0x0086,
+        WM_ACTIVATE = 0x0006,
 
         /// <summary>
         /// The WM_SIZE message is sent to a window after its size has changed. 
