@@ -57,7 +57,8 @@ namespace BIS_C_WinCE_App
             string[] strArray;
             int startIndex = 0;
             ushort address;
-            // The address box takes any characters, so one that is no number is refused here.
+            // The address box takes any characters, so one that is no number is refused here; the
+            // parsed value is used below.
             if (!ushort.TryParse(this.tbNewAddress.Text, out address))
             {
                 MessageBox.Show("Invalid address!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
@@ -81,7 +82,7 @@ namespace BIS_C_WinCE_App
                 }
                 // Start address plus byte count must fit in MaxDL. For example, with MaxDL 16 and
                 // address 14, at most 2 bytes are accepted.
-                if (strArray.Length + Convert.ToUInt16(this.tbNewAddress.Text) > this.MaxDL)
+                if (strArray.Length + address > this.MaxDL)
                 {
                     MessageBox.Show("Address and Data may exceed memory!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     return;
@@ -122,7 +123,7 @@ namespace BIS_C_WinCE_App
                 }
                 // The entry is written only after every token has passed the format checks, so
                 // the stored values match the validated text.
-                this.m_BindingSet[this.m_ArraylistIndex].Address = Convert.ToUInt16(this.tbNewAddress.Text);
+                this.m_BindingSet[this.m_ArraylistIndex].Address = address;
                 this.m_BindingSet[this.m_ArraylistIndex].Format = this.DataFormat;
                 this.m_BindingSet[this.m_ArraylistIndex].Data = this.tbNewData.Text;
                 this.m_BindingSet[this.m_ArraylistIndex].Length = (uint) strArray.Length;
@@ -140,9 +141,9 @@ namespace BIS_C_WinCE_App
                     MessageBox.Show("Data is over " + this.MaxDL + " character!", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                     return;
                 }
-                if (this.tbNewData.Text.Length + Convert.ToUInt16(this.tbNewAddress.Text) <= this.MaxDL)
+                if (this.tbNewData.Text.Length + address <= this.MaxDL)
                 {
-                    this.m_BindingSet[this.m_ArraylistIndex].Address = Convert.ToUInt16(this.tbNewAddress.Text);
+                    this.m_BindingSet[this.m_ArraylistIndex].Address = address;
                     this.m_BindingSet[this.m_ArraylistIndex].Format = this.DataFormat;
                     this.m_BindingSet[this.m_ArraylistIndex].Data = this.tbNewData.Text;
                     this.m_BindingSet[this.m_ArraylistIndex].Length = (uint) this.tbNewData.Text.Length;
